@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.Advertisements;
+
+public class rewardedvideoads2 : MonoBehaviour {
+
+	void Start () {
+        Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", true);
+        StartCoroutine(ShowAdWhenReady());
+    }
+
+    IEnumerator ShowAdWhenReady()
+    {
+        while (!Advertisement.IsReady())
+            yield return null;
+        Advertisement.Show();
+
+        // Runs at 3 too, so the value can reach 4 before it stops rising.
+        if (PlayerPrefs.GetInt("upgradeStamina2") <= 3)
+        {
+            PlayerPrefs.SetInt("upgradeStamina2", (PlayerPrefs.GetInt("upgradeStamina2") + 1));
+        }
+    }
+}
