@@ -3,6 +3,7 @@
 // scripts call; Engine.cs runs them.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -168,6 +169,11 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		public T[] GetComponents<T>() where T : class
+		{
+			return components.OfType<T>().ToArray();
 		}
 
 		public T AddComponent<T>() where T : Component, new()
