@@ -235,26 +235,28 @@ public class MenuScript : MonoBehaviour {
 		}
 		
 		
-		// These ownership checks read the unsuffixed keys, the ones the buy methods set for
-		// "Directional Light". Each button array is offset by one from the item index:
+		// These ownership checks read this fighter's keys, as the buy methods set them: no suffix
+		// for "Directional Light", "G" for "Ladies", "B" for "Boy2". Each button array is offset
+		// by one from the item index:
 		// headbandbtn[0] and watch_btnHeadband[0] stand for headband[1], because item 0 has no
 		// price and no button. Nothing in this class re-enables a hidden button.
-		if(PlayerPrefs.GetInt("FiveH") == 1)
+		string key = this.gameObject.name == "Ladies" ? "G" : this.gameObject.name == "Boy2" ? "B" : "";
+		if(PlayerPrefs.GetInt("FiveH" + key) == 1)
 		{
 			headbandbtn[0].SetActive(false);
 			watch_btnHeadband[0].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("SevH") == 1)
+		if(PlayerPrefs.GetInt("SevH" + key) == 1)
 		{
 			headbandbtn[1].SetActive(false);
 			watch_btnHeadband[1].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Thou") == 1)
+		if(PlayerPrefs.GetInt("Thou" + key) == 1)
 		{
 			headbandbtn[2].SetActive(false);
 			watch_btnHeadband[2].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("TwlH") == 1)
+		if(PlayerPrefs.GetInt("TwlH" + key) == 1)
 		{
 			headbandbtn[3].SetActive(false);
 			watch_btnHeadband[3].SetActive(false);
@@ -263,22 +265,22 @@ public class MenuScript : MonoBehaviour {
 		
 		
 		//shoe
-		if(PlayerPrefs.GetInt("TwlS") == 1)
+		if(PlayerPrefs.GetInt("TwlS" + key) == 1)
 		{
 			shoesbtn[0].SetActive(false);
 			watch_btnShoes[0].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("FifS") == 1)
+		if(PlayerPrefs.GetInt("FifS" + key) == 1)
 		{
 			shoesbtn[1].SetActive(false);
 			watch_btnShoes[1].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("SentS") == 1)
+		if(PlayerPrefs.GetInt("SentS" + key) == 1)
 		{
 			shoesbtn[2].SetActive(false);
 			watch_btnShoes[2].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("EigS") == 1)
+		if(PlayerPrefs.GetInt("EigS" + key) == 1)
 		{
 			shoesbtn[3].SetActive(false);
 			watch_btnShoes[3].SetActive(false);
@@ -286,66 +288,66 @@ public class MenuScript : MonoBehaviour {
 		
 		
 		//glove
-		if(PlayerPrefs.GetInt("SiG") == 1)
+		if(PlayerPrefs.GetInt("SiG" + key) == 1)
 		{
 			glovesbtn[0].SetActive(false);
 			watch_btnGloves[0].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("NinG") == 1)
+		if(PlayerPrefs.GetInt("NinG" + key) == 1)
 		{
 			glovesbtn[1].SetActive(false);
 			watch_btnGloves[1].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("TwlG") == 1)
+		if(PlayerPrefs.GetInt("TwlG" + key) == 1)
 		{
 			glovesbtn[2].SetActive(false);
 			watch_btnGloves[2].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("FifG") == 1)
+		if(PlayerPrefs.GetInt("FifG" + key) == 1)
 		{
 			glovesbtn[3].SetActive(false);
 			watch_btnGloves[3].SetActive(false);
 		}
 		
 		//pants
-		if(PlayerPrefs.GetInt("Pant_1") == 1)
+		if(PlayerPrefs.GetInt("Pant_1" + key) == 1)
 		{
 			tatoobtn[0].SetActive(false);
 			watch_btnPant[0].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Pant_2") == 1)
+		if(PlayerPrefs.GetInt("Pant_2" + key) == 1)
 		{
 			tatoobtn[1].SetActive(false);
 			watch_btnPant[1].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Pant_3") == 1)
+		if(PlayerPrefs.GetInt("Pant_3" + key) == 1)
 		{
 			tatoobtn[2].SetActive(false);
 			watch_btnPant[2].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Pant_4") == 1)
+		if(PlayerPrefs.GetInt("Pant_4" + key) == 1)
 		{
 			tatoobtn[3].SetActive(false);
 			watch_btnPant[3].SetActive(false);
 		}
 		
 		//shirt
-		if(PlayerPrefs.GetInt("Shirt1") == 1)
+		if(PlayerPrefs.GetInt("Shirt1" + key) == 1)
 		{
 			shirtbtn[0].SetActive(false);
 			watch_btnShirt[0].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Shirt2") == 1)
+		if(PlayerPrefs.GetInt("Shirt2" + key) == 1)
 		{
 			shirtbtn[1].SetActive(false);
 			watch_btnShirt[1].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Shirt3") == 1)
+		if(PlayerPrefs.GetInt("Shirt3" + key) == 1)
 		{
 			shirtbtn[2].SetActive(false);
 			watch_btnShirt[2].SetActive(false);
 		}
-		if(PlayerPrefs.GetInt("Shirt4") == 1)
+		if(PlayerPrefs.GetInt("Shirt4" + key) == 1)
 		{
 			shirtbtn[3].SetActive(false);
 			watch_btnShirt[3].SetActive(false);
