@@ -75,7 +75,7 @@ public class IngameScript : MonoBehaviour
 					Time.timeScale=0;
 					PlayerPrefs.SetInt("mikeStory",2);
 					story_bg.SetActive(true);
-					playerStories[1].SetActive(true);
+					playerStories[2].SetActive(true);
 					for(int u=0;u<playerUi.Length;u++)
 					{
 						playerUi[u].SetActive(false);
@@ -144,9 +144,8 @@ public class IngameScript : MonoBehaviour
 			}
 		}
 
-		// Upgrade 0 sets the bar to 0.2; levels 1 to 4 add 0.4 to 1.0 onto the bar's current fill,
-		// so the result depends on its scene value. For example a fill of 0.2 with upgrade 2 gives
-		// 0.8.
+		// Upgrade n sets the bar to 0.2 * (n + 1), as the shop's stamina tab does: 0.2, 0.4, 0.6,
+		// 0.8 and a full bar.
 		if(players[0].activeSelf==true)
 		{
 			if(PlayerPrefs.GetInt("upgradeStamina1")==0)
@@ -156,22 +155,22 @@ public class IngameScript : MonoBehaviour
 
 			else if(PlayerPrefs.GetInt("upgradeStamina1")==1)
 			{
-				staminaBar.fillAmount+=0.4f;
+				staminaBar.fillAmount=0.4f;
 			}
 
 			else if(PlayerPrefs.GetInt("upgradeStamina1")==2)
 			{
-				staminaBar.fillAmount+=0.6f;
+				staminaBar.fillAmount=0.6f;
 			}
 
 			else if(PlayerPrefs.GetInt("upgradeStamina1")==3)
 			{
-				staminaBar.fillAmount+=0.8f;
+				staminaBar.fillAmount=0.8f;
 			}
 
 			else if(PlayerPrefs.GetInt("upgradeStamina1")==4)
 			{
-				staminaBar.fillAmount+=1f;
+				staminaBar.fillAmount=1f;
 			}
 		}
 
@@ -184,22 +183,22 @@ public class IngameScript : MonoBehaviour
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina2")==1)
 			{
-				staminaBar.fillAmount+=0.4f;
+				staminaBar.fillAmount=0.4f;
 			}
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina2")==2)
 			{
-				staminaBar.fillAmount+=0.6f;
+				staminaBar.fillAmount=0.6f;
 			}
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina2")==3)
 			{
-				staminaBar.fillAmount+=0.8f;
+				staminaBar.fillAmount=0.8f;
 			}
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina2")==4)
 			{
-				staminaBar.fillAmount+=1f;
+				staminaBar.fillAmount=1f;
 			}
 		}
 
@@ -212,22 +211,22 @@ public class IngameScript : MonoBehaviour
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina3")==1)
 			{
-				staminaBar.fillAmount+=0.4f;
+				staminaBar.fillAmount=0.4f;
 			}
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina3")==2)
 			{
-				staminaBar.fillAmount+=0.6f;
+				staminaBar.fillAmount=0.6f;
 			}
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina3")==3)
 			{
-				staminaBar.fillAmount+=0.8f;
+				staminaBar.fillAmount=0.8f;
 			}
 			
 			else if(PlayerPrefs.GetInt("upgradeStamina3")==4)
 			{
-				staminaBar.fillAmount+=1f;
+				staminaBar.fillAmount=1f;
 			}
 		}
 	}
