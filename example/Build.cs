@@ -84,7 +84,7 @@ static class Build
 	}
 
 	/// <summary>
-	/// Fills each GameObject, UILabel and UISprite field of the script that is still empty with a
+	/// Fills each GameObject, UILabel, UISprite and ParticleSystem field of the script that is still empty with a
 	/// new shown object named after the field (after "owner" where one is given).
 	/// </summary>
 	public static void Parts(object script, string owner = "")
@@ -106,6 +106,10 @@ static class Build
 			else if (f.FieldType == typeof(UISprite))
 			{
 				f.SetValue(script, Add<UISprite>(owner + f.Name));
+			}
+			else if (f.FieldType == typeof(ParticleSystem))
+			{
+				f.SetValue(script, Add<ParticleSystem>(owner + f.Name));
 			}
 		}
 	}

@@ -17,6 +17,7 @@ public sealed class Host
 		Engine.Reset();
 		FB.AppId = "local-test-app";
 		Engine.Register("MainMenu", MainMenu.Build);
+		Engine.Register("LoadingScene", Match.Build);
 	}
 
 	public void Start()
