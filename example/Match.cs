@@ -45,6 +45,61 @@ static class Match
 		game.level_num3 = Levels3;
 
 		Add<partScript>("partScript").partilcel = Add<ParticleSystem>("partilcel", false);
+
+		// The enemies: where they come from, where they stop beside the fighter, their effects.
+		RuntimeAnimatorController enemyMoves = Controller("Idle", "enemyattack", 3,
+			"hit:Enemy_Punch_R", "hitRight:Enemy_Punch_L", "kick:EnemyKick", "walk:Walk", "idle:Idle", "die:Death");
+		GameObject blood = Engine.Prefab("bloodpart");
+		GameObject[] hits = Prefabs("hitParticles", 7);
+		GameObject[] score = Prefabs("scoreParticle", 6);
+		GameObject[] energy = Prefabs("playerEnergyParticles", 6);
+		EnemyLeftTowardsPlayer Enemy(GameObject o, string tag)
+		{
+			o.tag = tag;
+			o.AddComponent<Collider>();
+			Animate(o, enemyMoves);
+			EnemyLeftTowardsPlayer enemy = o.AddComponent<EnemyLeftTowardsPlayer>();
+			enemy.bloodpart = blood;
+			enemy.hitParticles = hits;
+			enemy.scoreParticle = score;
+			enemy.playerEnergyParticles = energy;
+			return enemy;
+		}
+		GameObject[] enemies = { Engine.Prefab("enemies0"), Engine.Prefab("enemies1") };
+		foreach (GameObject o in enemies)
+		{
+			Enemy(o, "enemy").enabled = false;
+		}
+		GameObject leftPos = Obj("leftPos", true, -40);
+		GameObject rightPos = Obj("rightPos", true, 40);
+		GameObject leftPosTarget = Obj("leftPosTarget", true, -6);
+		GameObject rightPosTarget = Obj("rightPosTarget", true, 6);
+		GameObject[] environments = Objs("environments", 6);
+		UILabel timer = Add<UILabel>("timer");
+
+		// Story mode: the level flow and its three bosses, which wait hidden in the scene.
+		LevelsScript levels = game.storyMode.GetComponent<LevelsScript>();
+		levels.enemies = enemies;
+		levels.leftPos = leftPos;
+		levels.rightPos = rightPos;
+		levels.leftPosTarget = leftPosTarget;
+		levels.rightPosTarget = rightPosTarget;
+		levels.environments = environments;
+		levels.players = game.players;
+		levels.levelDisplay = Add<UILabel>("levelDisplay");
+		levels.timer = timer;
+		levels.enemyTargetLabel = game.enemyTargetLabel.GetComponent<UILabel>();
+		levels.enemyCountLabel = Add<UILabel>("enemyCountLabel");
+		levels.boss = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			// The bosses of levels 9 and 29 come from the left, that of level 19 from the right.
+			GameObject from = i == 1 ? rightPos : leftPos;
+			levels.boss[i] = Obj("boss" + i, false, from.transform.position.x);
+			Enemy(levels.boss[i], "Boss").target = i == 1 ? rightPosTarget : leftPosTarget;
+		}
+
+		Add<PositionTriggerCheck>("PositionTriggerCheck");
 	}
 
 	/// <summary>
@@ -73,6 +128,9 @@ static class Match
 		outfit.tattoo = Obj(owner + "tattoo");
 		outfit.tattoo.AddComponent<Renderer>();
 		outfit.tattooimages = Materials("tattooimages", 5);
+
+		fighter.AddComponent<HealthScript>();
+		fighter.AddComponent<TrailScript>();
 		return fighter;
 	}
 }
