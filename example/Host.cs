@@ -18,6 +18,7 @@ public sealed class Host
 		FB.AppId = "local-test-app";
 		Engine.Register("MainMenu", MainMenu.Build);
 		Engine.Register("LoadingScene", Match.Build);
+		Engine.Register("ResultScene", Results.Build);
 	}
 
 	public void Start()

@@ -99,6 +99,31 @@ static class Match
 			Enemy(levels.boss[i], "Boss").target = i == 1 ? rightPosTarget : leftPosTarget;
 		}
 
+		// Survival and time modes: two enemies wait on each side, and one at a time is sent in.
+		GameObject levelTarget = Obj("levelTarget");
+		GameObject waitingObj = Obj("waitingObj");
+		GameObject[] waiting = { Obj("lw1", true, -20), Obj("lw2", true, -28), Obj("rw1", true, 20), Obj("rw2", true, 28) };
+		UILabel kills = Add<UILabel>("enemyKillSurviveLabel");
+		foreach (GameObject mode in new[] { game.survivalMode, game.timeMode })
+		{
+			EnemiesInstantScript waves = mode.GetComponent<EnemiesInstantScript>();
+			waves.enemy_prefab = enemies;
+			waves.leftPos = leftPos;
+			waves.rightPos = rightPos;
+			waves.levelTarget = levelTarget;
+			waves.leftTarget = leftPosTarget;
+			waves.rightTarget = rightPosTarget;
+			waves.waitingObj = waitingObj;
+			waves.lw1 = waiting[0];
+			waves.lw2 = waiting[1];
+			waves.rw1 = waiting[2];
+			waves.rw2 = waiting[3];
+			waves.timer = timer;
+			waves.enemyKillSurviveLabel = kills;
+			waves.environments = environments;
+		}
+		game.timeMode.GetComponent<EnemiesInstantScript>().time = 60;
+
 		Add<PositionTriggerCheck>("PositionTriggerCheck");
 	}
 
