@@ -25,9 +25,10 @@ public class EnemyInstantZomScript : MonoBehaviour {
 	{
 		if(enemys>0)
 		{
-			// The int Range upper bound is exclusive, so the last Enemy and zomPos entries are
-			// never chosen. Position and rotation come from two separate random picks.
-			Instantiate(Enemy[Random.RandomRange(0,Enemy.Length-1)],zomPos[Random.Range(0,zomPos.Length-1)].transform.position,zomPos[Random.Range(0,zomPos.Length-1)].transform.rotation);
+			// The int Range upper bound is exclusive, so Length lets every Enemy and zomPos entry be
+			// chosen. Position and rotation come from the same spawn point.
+			int p=Random.Range(0,zomPos.Length);
+			Instantiate(Enemy[Random.RandomRange(0,Enemy.Length)],zomPos[p].transform.position,zomPos[p].transform.rotation);
 
 			enemys-=1;
 			Invoke("Enemyinstance1",1.0f);
@@ -42,11 +43,11 @@ public class EnemyInstantZomScript : MonoBehaviour {
 	void Enemyinstance1()
 	{
 		
-		// The test is >= 0 here, unlike the first call, so one more spawn runs when the count
-		// reaches 0.
-		if(enemys>=0)
+		// The same test as the first call, so "enemys" zombies are spawned in all.
+		if(enemys>0)
 		{
-			Instantiate(Enemy[Random.RandomRange(0,Enemy.Length-1)],zomPos[Random.RandomRange(0,zomPos.Length-1)].transform.position,zomPos[Random.RandomRange(0,zomPos.Length-1)].transform.rotation);
+			int p=Random.RandomRange(0,zomPos.Length);
+			Instantiate(Enemy[Random.RandomRange(0,Enemy.Length)],zomPos[p].transform.position,zomPos[p].transform.rotation);
 			enemys-=1;
 			Invoke("Enemyinstance1",1.0f);
 			
