@@ -19,6 +19,8 @@ public sealed class Host
 		Engine.Register("MainMenu", MainMenu.Build);
 		Engine.Register("LoadingScene", Match.Build);
 		Engine.Register("ResultScene", Results.Build);
+		Engine.Register("Tutorial", Extras.Tutorial);
+		Engine.Register("Extras", Extras.Build);
 	}
 
 	public void Start()
