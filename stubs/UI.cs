@@ -4,6 +4,5 @@ namespace UnityEngine.UI
 {
 	public class Text : MonoBehaviour
 	{
-		public string text = "";
 	}
 }
