@@ -9,9 +9,7 @@ public class MatchTests
 {
 	static Play Match(params string[] prefs)
 	{
-		Play play = new Play(prefs);
-		play.Run("load LoadingScene");
-		return play;
+		return Open("LoadingScene", prefs);
 	}
 
 	[Fact]

@@ -102,9 +102,7 @@ public class ModesTests
 
 	static Play Results(params string[] prefs)
 	{
-		Play play = new Play(prefs);
-		play.Run("load ResultScene");
-		return play;
+		return Open("ResultScene", prefs);
 	}
 
 	[Fact]

@@ -23,6 +23,16 @@ sealed class Play
 	}
 
 	/// <summary>
+	/// A fresh start with the PlayerPrefs commands run, then the scene opened.
+	/// </summary>
+	public static Play Open(string scene, params string[] prefs)
+	{
+		Play play = new Play(prefs);
+		play.Run("load " + scene);
+		return play;
+	}
+
+	/// <summary>
 	/// Runs the commands; returns what they printed.
 	/// </summary>
 	public string Run(params string[] commands)
