@@ -165,7 +165,7 @@ public sealed class Host
 	/// <summary>
 	/// One line for an object: its x and y rotation, then what its parts show.
 	/// </summary>
-	public static string Describe(GameObject o)
+	static string Describe(GameObject o)
 	{
 		Quaternion q = o.transform.rotation;
 		double yaw = (Math.Atan2(q.y, q.w) * 360 / Math.PI + 360) % 360;
