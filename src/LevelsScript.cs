@@ -121,8 +121,8 @@ public class LevelsScript : MonoBehaviour {
 			{
 				once = true;
 				PlayerPrefs.SetInt ("result", 1);			
-				// Each kill is worth 200 points, e.g. 9 kills give 1800. After a boss level
-				// enemyCount has been reset to 0, so the level score there is 0.
+				// Each kill is worth 200 points, e.g. 9 kills give 1800. On a boss level the boss
+				// counts as a kill too.
 				levelScore = enemyCount * 200;				
 				PlayerPrefs.SetInt ("levelScore", levelScore);				
 				PlayerPrefs.SetInt ("totalScore", PlayerPrefs.GetInt ("totalScore") + levelScore);					
@@ -144,9 +144,6 @@ public class LevelsScript : MonoBehaviour {
 		if(bossChar==null && bossCheck)
 		{
 			bossCheck=false;
-			// Zeroing the count before resultCheck makes the next frame record a level score of 0
-			// for boss levels.
-			enemyCount = 0;
 			resultCheck = true;
 		}
 	}

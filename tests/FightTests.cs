@@ -138,7 +138,7 @@ public class FightTests
 		Beat(play, boss);
 		string output = play.Run("wait 1.6");
 		Assert.Equal(1, Count(output, "ResultScene"));
-		Assert.True(Pref("result") == 1 && Pref("levelScore") == 0);
+		Assert.True(Pref("result") == 1 && Pref("enemyKill") == 10 && Pref("levelScore") == 2000 && Pref("totalScore") == 2000);
 	}
 
 	[Fact]
