@@ -62,18 +62,16 @@ public class PlayerDisplayScript : MonoBehaviour {
 	void Update () 
 	{
         // Recomputed each frame, so a change to "levelNo" while this scene runs switches the
-        // fighter shown.
-        for (int i = 0; i < players.Length; i++)
-        {
-            players[i].SetActive(false);
-        }
+        // fighter shown. Each fighter is set once, so the one shown is not hidden and shown again
+        // every frame.
+        bool[] show = new bool[players.Length];
 
         for (int i = 0; i < level_num1.Length; i++)
         {
             if (PlayerPrefs.GetInt("levelNo") == level_num1[i])
             {
 
-                players[0].SetActive(true);
+                show[0] = true;
                 
             }
         }
@@ -82,7 +80,7 @@ public class PlayerDisplayScript : MonoBehaviour {
             if (PlayerPrefs.GetInt("levelNo") == level_num2[i])
             {
 
-                players[1].SetActive(true);
+                show[1] = true;
                
             }
         }
@@ -91,9 +89,13 @@ public class PlayerDisplayScript : MonoBehaviour {
             if (PlayerPrefs.GetInt("levelNo") == level_num3[i])
             {
 
-                players[2].SetActive(true);
+                show[2] = true;
                
             }
+        }
+        for (int i = 0; i < players.Length; i++)
+        {
+            players[i].SetActive(show[i]);
         }
 	}
 }
