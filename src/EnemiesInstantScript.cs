@@ -201,8 +201,9 @@ public class EnemiesInstantScript : MonoBehaviour {
 	{
 		if(leftPosEnemy==null)
 		{
-			// Random.Range with int bounds excludes 2, so this picks l1 or l2 with equal chance.
-			towardsPlayer=Random.Range(0,2);
+			// Random.Range with int bounds excludes 2, so this picks l1 or l2 with equal chance,
+			// unless one of them has died and not yet been replaced.
+			towardsPlayer=l1==null ? 1 : l2==null ? 0 : Random.Range(0,2);
 			if(towardsPlayer==0)
 			{
 				leftPosEnemy=l1;
@@ -220,7 +221,7 @@ public class EnemiesInstantScript : MonoBehaviour {
 		
 		if(rightPosEnemy==null)
 		{
-			towardsPlayer=Random.Range(0,2);
+			towardsPlayer=r1==null ? 1 : r2==null ? 0 : Random.Range(0,2);
 			if(towardsPlayer==0)
 			{
 				rightPosEnemy=r1;	

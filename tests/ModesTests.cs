@@ -43,7 +43,15 @@ public class ModesTests
 		}
 		play.Run("wait 0");
 		Assert.True(Part<UILabel>("enemyKillSurviveLabel").text == "1" && Pref("enemyKill") == 1);
-		play.Run("wait 2.7");
+		play.Run("wait 1.6");
+		EnemiesInstantScript waves = EnemiesInstantScript.enemyInstant_ref;
+		for (int i = 0; i < 20; i++)
+		{
+			waves.leftPosEnemy = waves.rightPosEnemy = null;
+			waves.Fight_go();
+			Assert.True(waves.leftPosEnemy != null && waves.rightPosEnemy != null, "an empty front slot takes a live enemy");
+		}
+		play.Run("wait 1.1");
 		Assert.Single(Enemies(), e => e.enabled && !e.checkDeath);
 		Assert.Equal(4, Enemies().Length);
 
