@@ -136,9 +136,9 @@ public class IngameScript : MonoBehaviour
 			if(PlayerPrefs.GetInt("levelNo")==level_num3[i])
 			{
 				players[2].SetActive(true);
-				// Level 3 skips the picture here because OkStory shows it after that level's
-				// story.
-				if(PlayerPrefs.GetInt("levelNo")!=3)
+				// While level 3's story is up the picture waits, because OkStory shows it after
+				// that story.
+				if(!playerStories[2].activeSelf)
 				playerPics[2].SetActive(true);
 				player=players[2];
 			}
