@@ -117,10 +117,14 @@ public class ResultScript : MonoBehaviour {
 		Application.LoadLevel("MainMenu");
 	}
 
+	/// <summary>
+	/// Once a results screen: the button hides, and the total shown follows the new coins.
+	/// </summary>
 	public void Free500Coins ()
 	{
 		PlayerPrefs.SetInt("totalScore",PlayerPrefs.GetInt("totalScore")+500);
-		
+		totalCoinsLabel.text = PlayerPrefs.GetInt("totalScore").ToString();
+		freeCoins.SetActive(false);
 	}
 
 
