@@ -12,7 +12,7 @@ public class Swipe_Controller : MonoBehaviour
     private Vector2 firstPressPos;
     private Vector2 secondPressPos;
     private Vector2 currentSwipe;
-    private float SwipeLength;
+    private float SwipeLength = 100f;
 
     public Touchpad Touch_Pad;
     public Swipe Swipe_Direction;
@@ -135,9 +135,8 @@ public class Swipe_Controller : MonoBehaviour
                 secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                 currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 
-                // SwipeLength is never assigned in this class, so it stays 0. Any movement at all
-                // counts as a swipe, and only a press and release at the same pixel reaches the
-                // tap branch.
+                // A move of more than SwipeLength (100 pixels, as the touch branches need on an
+                // axis) is a swipe; a shorter one reaches the tap branch.
                 if (currentSwipe.magnitude > SwipeLength)
                 {
                     // From here on the thresholds apply to a unit vector. For example, a drag of
@@ -295,7 +294,7 @@ public class Swipe_Controller : MonoBehaviour
                             DefaultState();
 
                         }
-                        else if (currentSwipe.y < 100 && currentSwipe.x > -100f && currentSwipe.x < 100f)
+                        else if (currentSwipe.y < -100 && currentSwipe.x > -100f && currentSwipe.x < 100f)
                         {
                             // Swipe Down
                             if (Input.mousePosition.x > Screen.width / 2)
@@ -352,13 +351,10 @@ public class Swipe_Controller : MonoBehaviour
                             DefaultState();
                         }
                     }
-
-
-
                     // With the negative duration above, this passes when the touch lasted at most
-                    // 0.15 s, e.g. -0.10 is a tap and -0.20 is not. This check runs whether or not
-                    // a swipe branch fired above.
-                    if (TouchTime >= -0.15f)
+                    // 0.15 s, e.g. -0.10 is a tap and -0.20 is not. A touch that moved more than
+                    // SwipeLength is a swipe only, never a tap as well.
+                    else if (TouchTime >= -0.15f)
                     {
                         if (Input.mousePosition.x > Screen.width / 2)
                         {

@@ -129,6 +129,10 @@ public class MatchTests
 		play.Run("touch 300 360 300 360 0.1");
 		Assert.Equal("punch", State("Player1"));
 		Assert.Contains("rot 243", play.Run("look Player1"));
+		play.Run("wait 0.6", "touch 900 360 950 400 0.3");
+		Assert.Equal("Idle", State("Player1"));
+		play.Run("touch 900 200 900 500 0.1");
+		Assert.Equal("hook", State("Player1"));
 	}
 
 	[Fact]
