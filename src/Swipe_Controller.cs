@@ -47,12 +47,11 @@ public class Swipe_Controller : MonoBehaviour
 	// Update is called once per frame
     void Update()
     {
-        Swipe_Mouse();
-
-        // Mouse input is read before the pause check, so clicks still fire moves while
-        // Time.timeScale is 0; touch input and the flag resets below stop while paused.
+        // Mouse and touch input and the flag resets below stop while Time.timeScale is 0.
         if (Time.timeScale == 0)
             return;
+
+        Swipe_Mouse();
             
         // Touch is read only while both flags are set. SetSwipe clears Is_CanSwipe for InputDelay
         // seconds after a move, which briefly locks touch input. The mouse path has no such gate.
