@@ -22,6 +22,7 @@ public class Swipe_Controller : MonoBehaviour
     public bool Is_CanSwipe;
     private bool IsSwiped = false;
     private int _temppunch = 0;
+    private int _swipeLocks = 0;
     float start_time = 0; //time at which the swipe gesture start  
     float end_time = 0; // time at which the swipe gesture ends  
     float TouchTime = 0;
@@ -375,8 +376,8 @@ public class Swipe_Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Locks touch input for InputDelay seconds. Several running copies can overlap, and each one
-    /// sets the flag back to true when it ends.
+    /// Locks touch input for InputDelay seconds. Several running copies can overlap, and the flag
+    /// goes back to true when the last of them ends.
     /// </summary>
     IEnumerator SetSwipe()
     {
@@ -386,8 +387,11 @@ public class Swipe_Controller : MonoBehaviour
             // frame with input still open.
             yield return new WaitForSeconds(0);
             Is_CanSwipe = false;
+            _swipeLocks++;
             yield return new WaitForSeconds(InputDelay);
-            Is_CanSwipe = true;
+            _swipeLocks--;
+            if (_swipeLocks == 0)
+                Is_CanSwipe = true;
         
 
         
