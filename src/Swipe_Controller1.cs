@@ -320,7 +320,7 @@ public class Swipe_Controller1 : MonoBehaviour
                         Swipe_Direction = Swipe.Up;
                         DefaultState();
                     }
-                    else if (currentSwipe.y < 100f && currentSwipe.x > -100 && currentSwipe.x < 100f)
+                    else if (currentSwipe.y < -100f && currentSwipe.x > -100 && currentSwipe.x < 100f)
                     {
                         if (Input.mousePosition.x > Screen.width / 2 && tut_textCount == 3)
                         {

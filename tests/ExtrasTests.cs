@@ -55,6 +55,9 @@ public class ExtrasTests
 		}
 		play.Run("touch 900 200 900 500 0.3");
 		Assert.Equal("hook", State("Swipe_Controller1"));
+		play.Run("wait 1", "touch 900 360 950 400 0.3");
+		Assert.Equal("Idle", State("Swipe_Controller1"));
+		Assert.Equal(3, Part<Swipe_Controller1>("Swipe_Controller1").tut_textCount);
 	}
 
 	[Fact]
