@@ -19,9 +19,10 @@ public class Swipe_Controller1 : MonoBehaviour
     Vector2 secondPressPos;
     Vector2 currentSwipe;
     /// <summary>
-    /// Never assigned, so it stays 0 and any movement above zero length counts as a swipe.
+    /// A move of more than 100 pixels, as the touch branches need on an axis, is a swipe; a
+    /// shorter one is a tap.
     /// </summary>
-    float SwipeLength;
+    float SwipeLength = 100f;
     #endregion
 
     #region Public
@@ -70,12 +71,12 @@ public class Swipe_Controller1 : MonoBehaviour
     #endregion
     void Update()
     {
-        // Mouse input runs before the pause check, so clicks are still read while timeScale is 0.
-        Swipe_Mouse();
+        // Mouse and touch input stop while timeScale is 0.
         if (Time.timeScale == 0)
         {
             return;
         }
+        Swipe_Mouse();
         if (Is_Swipe && Is_CanSwipe)
             Swipe_Touch();
 
@@ -147,8 +148,8 @@ public class Swipe_Controller1 : MonoBehaviour
 
             currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 
-            // Because SwipeLength is 0, only a press and release at exactly the same pixel falls
-            // through to the tap branch.
+            // A press and release within SwipeLength of each other fall through to the tap
+            // branch.
             if (currentSwipe.magnitude > SwipeLength)
             {
                 // After normalizing, each component lies in -1..1; the 0.5 bounds split the circle
@@ -400,10 +401,9 @@ public class Swipe_Controller1 : MonoBehaviour
                         DefaultState();
                     }
                 }
-
-                // Runs as well as the swipe branches, not instead of them: any release within 0.15
-                // seconds counts as a tap even if it also swiped.
-                if (TouchTime >= -0.15f)
+                // Runs instead of the swipe branches: a release within 0.15 seconds that moved no
+                // more than SwipeLength counts as a tap.
+                else if (TouchTime >= -0.15f)
                 {
                     if (Input.mousePosition.x > Screen.width / 2 && tut_textCount == 0)
                     {
