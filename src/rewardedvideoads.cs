@@ -102,11 +102,16 @@ public class rewardedvideoads : MonoBehaviour {
         // Polls once per frame until an ad is loaded; if none ever loads, this never finishes.
         while (!Advertisement.IsReady())
             yield return null;
-        Advertisement.Show();
+        ShowResult? result = null;
+        Advertisement.Show(new ShowOptions { resultCallback = shown => result = shown });
+        while (result == null)
+            yield return null;
 
-        // Reward logic runs as soon as Show is called, without waiting for the ad result. Count 0
-        // unlocks the item; 1 drops to 0; 2 drops to 1. E.g. a counter of 2 takes three ads: 2 to
-        // 1, 1 to 0, then unlock.
+        // Reward logic runs only for an ad watched to the end; a skipped or failed one gives
+        // nothing. Count 0 unlocks the item; 1 drops to 0; 2 drops to 1. E.g. a counter of 2 takes
+        // three ads: 2 to 1, 1 to 0, then unlock.
+        if (result != ShowResult.Finished)
+            yield break;
         if (PlayerPrefs.GetInt(productname + "count") == 0)
         {
             PlayerPrefs.SetInt(productname, 1);

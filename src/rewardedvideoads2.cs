@@ -13,7 +13,13 @@ public class rewardedvideoads2 : MonoBehaviour {
     {
         while (!Advertisement.IsReady())
             yield return null;
-        Advertisement.Show();
+        ShowResult? result = null;
+        Advertisement.Show(new ShowOptions { resultCallback = shown => result = shown });
+        while (result == null)
+            yield return null;
+        // A skipped or failed ad gives nothing.
+        if (result != ShowResult.Finished)
+            yield break;
 
         // Runs at 3 too, so the value can reach 4 before it stops rising.
         if (PlayerPrefs.GetInt("upgradeStamina2") <= 3)

@@ -81,6 +81,7 @@ namespace UnityEngine
 			Input.mousePosition = Vector3.zero;
 			PlayerPrefs.DeleteAll();
 			Advertisements.Advertisement.initialized = false;
+			Advertisements.Advertisement.result = Advertisements.ShowResult.Finished;
 			Facebook.Unity.FB.Reset();
 		}
 

@@ -177,6 +177,16 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void SkippedAdsGiveNothing()
+	{
+		Play play = new Play();
+		UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Skipped;
+		Assert.Contains("ad shown", play.Run("activate AdSevH", "activate AdFiveH", "activate AdStamina1", "activate AdStamina2", "activate AdStamina3"));
+		Assert.True(Pref("SevHcount") == 1 && Pref("FiveH") == 0);
+		Assert.Equal(new[] { 0, 0, 0 }, new[] { Pref("upgradeStamina1"), Pref("upgradeStamina2"), Pref("upgradeStamina3") });
+	}
+
+	[Fact]
 	public void AdCounterOfTwoTakesThreeAds()
 	{
 		Play play = new Play("activate AdTwlHB", "load MainMenu", "activate AdTwlHB");
