@@ -35,9 +35,19 @@ namespace Facebook.Unity.Example
         {
         }
 
-        private void CallFBLogin()
+        /// <summary>
+        /// Logs in; onLoggedIn runs from the login's result, and only when the user is logged in.
+        /// </summary>
+        private void CallFBLogin(Action onLoggedIn = null)
         {
-            FB.LogInWithReadPermissions(new List<string>() { "public_profile", "email", "user_friends" }, this.HandleResult);
+            FB.LogInWithReadPermissions(new List<string>() { "public_profile", "email", "user_friends" }, result =>
+            {
+                this.HandleResult(result);
+                if (onLoggedIn != null && FB.IsLoggedIn)
+                {
+                    onLoggedIn();
+                }
+            });
         }
 
         private void CallFBLoginForPublish()
@@ -77,11 +87,9 @@ namespace Facebook.Unity.Example
             }
             else
             {
-                // Init has not finished when CallFBLogin runs right after it, because Init returns
-                // before its callback fires.
-                FB.Init(this.OnInitComplete, this.OnHideUnity);
+                // Init returns before it has finished, so the login waits for its callback.
+                FB.Init(() => { this.OnInitComplete(); CallFBLogin(); }, this.OnHideUnity);
                 this.Status = "FB.Init() called with " + FB.AppId;
-                CallFBLogin();
             }
 
                 Status = "Login called";
@@ -93,21 +101,21 @@ namespace Facebook.Unity.Example
             {
                 if (FB.IsLoggedIn)
                 {
-                   // The share dialog does not wait for login. In the branches below, ShareLink
-                   // runs right after the login call without waiting for its result.
+                   // In the branches below, the share waits for Init and the login to complete.
                    FB.ShareLink(new Uri(shareLink), shareTitle, shareDescription, new Uri(shareImage), callback: HandleResult);
                 }
                 else
                 {
-                    CallFBLogin();
-                    FB.ShareLink(new Uri(shareLink), shareTitle, shareDescription, new Uri(shareImage), callback: HandleResult);
+                    CallFBLogin(() => FB.ShareLink(new Uri(shareLink), shareTitle, shareDescription, new Uri(shareImage), callback: HandleResult));
                 }
             }
             else
             {
-                FB.Init(this.OnInitComplete, this.OnHideUnity);
-                CallFBLogin();
-                FB.ShareLink(new Uri(shareLink), shareTitle, shareDescription, new Uri(shareImage), callback: HandleResult);
+                FB.Init(() =>
+                {
+                    this.OnInitComplete();
+                    CallFBLogin(() => FB.ShareLink(new Uri(shareLink), shareTitle, shareDescription, new Uri(shareImage), callback: HandleResult));
+                }, this.OnHideUnity);
             }
         }
         
