@@ -176,12 +176,12 @@ public class EnemyLeftTowardsPlayer : MonoBehaviour
 					// roughly matching head and body height.
 					if (GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("Enemy_Punch_R") || GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("Enemy_Punch_L")) 
 					{
-						GameObject p = Instantiate (bloodpart, new Vector3 (player.transform.position.x - 0.1f, player.transform.position.y + 10, 0), player.transform.rotation) as GameObject;
+						Instantiate (bloodpart, new Vector3 (player.transform.position.x - 0.1f, player.transform.position.y + 10, 0), player.transform.rotation);
 						UpgradeStamina();
 					} 
 					else if (GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("EnemyKick")) 
 					{
-						GameObject p = Instantiate (bloodpart, new Vector3 (player.transform.position.x - 0.1f, player.transform.position.y + 3, 0), player.transform.rotation) as GameObject;
+						Instantiate (bloodpart, new Vector3 (player.transform.position.x - 0.1f, player.transform.position.y + 3, 0), player.transform.rotation);
 						UpgradeStamina();
 					}
 					player.GetComponent<Animator> ().SetBool ("playerreact", true);
@@ -211,7 +211,7 @@ public class EnemyLeftTowardsPlayer : MonoBehaviour
 			if (!particlenabled) 
 			{
 					particlenabled = true;
-					GameObject q = Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx, transform.position.y + 10f, 0), transform.rotation) as GameObject;
+					Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx, transform.position.y + 10f, 0), transform.rotation);
 					GetComponent<Animator> ().Play ("Reaction");
 					hits += 1;
 					// hits indexes hitParticles at hits - 1 and at hits, so the array needs at
@@ -236,7 +236,7 @@ public class EnemyLeftTowardsPlayer : MonoBehaviour
 			if (!particlenabled) 
 			{
 					particlenabled = true;
-					GameObject p = Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx, transform.position.y + 10f,0), transform.rotation) as GameObject;
+					Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx, transform.position.y + 10f,0), transform.rotation);
 					GetComponent<Animator> ().Play ("Reaction");
 					hits += 1;
 					GameObject w = Instantiate (hitParticles [hits - 1], new Vector3 (0.5f, 4f, 4.3f), hitParticles [hits].transform.rotation) as GameObject;
@@ -253,7 +253,7 @@ public class EnemyLeftTowardsPlayer : MonoBehaviour
 			if (!particlenabled) 
 			{
 					particlenabled = true;
-					GameObject p = Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx , transform.position.y + 8, 0), transform.rotation) as GameObject;
+					Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx , transform.position.y + 8, 0), transform.rotation);
 					GetComponent<Animator> ().Play ("Reaction");
 					hits += 1;
 					GameObject w = Instantiate (hitParticles [hits - 1], new Vector3 (0.5f, 4f, 4.3f), hitParticles [hits].transform.rotation) as GameObject;
@@ -270,7 +270,7 @@ public class EnemyLeftTowardsPlayer : MonoBehaviour
 			if (!particlenabled) 
 			{
 					particlenabled = true;
-					GameObject p = Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx, transform.position.y + 3, 0), transform.rotation) as GameObject;
+					Instantiate (bloodpart, new Vector3 (transform.position.x + offsetx, transform.position.y + 3, 0), transform.rotation);
 					GetComponent<Animator> ().Play ("Reaction");
 					hits += 1;
 					GameObject w = Instantiate (hitParticles [hits - 1], new Vector3 (0.5f, 4f, 4.3f), hitParticles [hits].transform.rotation) as GameObject;
