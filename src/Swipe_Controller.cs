@@ -21,7 +21,7 @@ public class Swipe_Controller : MonoBehaviour
     public bool Is_Swipe = false;
     public bool Is_CanSwipe;
     private bool IsSwiped = false;
-    private int _temppunch = 0;
+    private int _nextPunch = 0;
     private int _swipeLocks = 0;
     float start_time = 0; //time at which the swipe gesture start  
     float end_time = 0; // time at which the swipe gesture ends  
@@ -408,19 +408,19 @@ public class Swipe_Controller : MonoBehaviour
         // Yaw 90 turns the fighter to face right. Yaw 243 is used for every left-facing move.
         transform.rotation = Quaternion.Euler(transform.rotation.x, 90, transform.rotation.z);
         
-        // _temppunch alternates between 0 and 1, so repeated taps switch between the "punch" and
+        // _nextPunch alternates between 0 and 1, so repeated taps switch between the "punch" and
         // "punchl" animations whatever side is tapped.
-        if (_temppunch == 0)
+        if (_nextPunch == 0)
         {
             GetComponent<Animator>().SetBool("punch", true);
             
-            _temppunch = 1;
+            _nextPunch = 1;
         }
         else
         {
             GetComponent<Animator>().SetBool("punchl", true);
             
-            _temppunch = 0;
+            _nextPunch = 0;
         }
     }
 
@@ -436,14 +436,14 @@ public class Swipe_Controller : MonoBehaviour
 
         StartCoroutine("SetSwipe");
 
-        if (_temppunch == 0)
+        if (_nextPunch == 0)
         {
             GetComponent<Animator>().SetBool("punch", true);
-            _temppunch = 1;
+            _nextPunch = 1;
         }
         else
         {
-            _temppunch = 0;
+            _nextPunch = 0;
             GetComponent<Animator>().SetBool("punchl", true);
         }
         

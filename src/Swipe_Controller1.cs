@@ -32,7 +32,7 @@ public class Swipe_Controller1 : MonoBehaviour
     public bool Is_Swipe;
     public bool Is_CanSwipe;
     bool IsSwiped;
-    int _temppunch;
+    int _nextPunch;
     float start_time;
     float end_time;
     float TouchTime;
@@ -451,15 +451,15 @@ public class Swipe_Controller1 : MonoBehaviour
         // or 243 matters for turning toward a side.
         transform.rotation = Quaternion.Euler(transform.rotation.x, 90, transform.rotation.z);
         // Alternates between the two punch animations on successive punches.
-        if (_temppunch == 0)
+        if (_nextPunch == 0)
         {
             this.GetComponent<Animator>().SetBool("punch", true);
-            _temppunch = 1;
+            _nextPunch = 1;
         }
         else
         {
             this.GetComponent<Animator>().SetBool("punchl", true);
-            _temppunch = 0;
+            _nextPunch = 0;
         }
         // Every gesture method sets the next step and schedules the next hint one second later.
         tut_textCount = 1;
@@ -475,14 +475,14 @@ public class Swipe_Controller1 : MonoBehaviour
         transform.rotation = Quaternion.Euler(transform.rotation.x, 243, transform.rotation.z);
         StartCoroutine("SetSwipe");
 
-        if (_temppunch == 0)
+        if (_nextPunch == 0)
         {
             this.GetComponent<Animator>().SetBool("punch", true);
-            _temppunch = 1;
+            _nextPunch = 1;
         }
         else
         {
-            _temppunch = 0;
+            _nextPunch = 0;
             this.GetComponent<Animator>().SetBool("punchl", true);
         }
         tut_textCount = 7;
