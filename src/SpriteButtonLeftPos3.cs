@@ -33,11 +33,11 @@ public class SpriteButtonLeftPos3 :MonoBehaviour{
         {
             i = 0;
         }
-		StartCoroutine (SoFast ());
+		StartCoroutine (LoadTexture ());
 	}
 
 
-	IEnumerator SoFast()
+	IEnumerator LoadTexture()
 	{
         WWW www = new WWW(textureurl);
         // The download result is never read.
