@@ -61,7 +61,7 @@ public class Swipe_Controller1 : MonoBehaviour
     }
     #endregion
 
-    #region MyRegion
+    #region Start
     public void Start()
     {
         // Shows the first hint after 1.5 seconds rather than on the first frame.
