@@ -5,7 +5,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// The tutorial, the zombie spawner and the eight-way swipe reader (J18, J19, J20).
+/// The tutorial, the zombie spawner and the eight-way swipe reader.
 /// </summary>
 public class ExtrasTests
 {

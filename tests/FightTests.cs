@@ -5,8 +5,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Story fights: level flow, enemies, bosses, player health and the contact hooks (J13, J14, J15,
-/// J22).
+/// Story fights: level flow, enemies, bosses, player health and the contact hooks.
 /// </summary>
 public class FightTests
 {

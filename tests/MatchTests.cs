@@ -3,7 +3,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// The match: set-up, stories, outfit, controls and touch particles (J10, J11, J12, J21).
+/// The match: set-up, stories, outfit, controls and touch particles.
 /// </summary>
 public class MatchTests
 {

@@ -4,7 +4,7 @@ using static Play;
 
 /// <summary>
 /// The main menu: intro, screens, levels, carousel, fighter screen and shop, ads, Facebook and
-/// cross-promotion (J1 to J9).
+/// cross-promotion.
 /// </summary>
 public class MenuTests
 {

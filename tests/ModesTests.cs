@@ -4,7 +4,7 @@ using Xunit;
 using static Play;
 
 /// <summary>
-/// Survival and time modes, and the results screen (J16, J17).
+/// Survival and time modes, and the results screen.
 /// </summary>
 public class ModesTests
 {
